@@ -108,3 +108,40 @@ class CardDrawSystem
         }
     }
 }
+
+class Program
+{
+    public static void Main()
+    {
+        CardDrawSystem cardDrawSystem = new CardDrawSystem();
+        while (true)
+        {
+            Console.WriteLine("請選擇：1 抽取命運牌，2 抽取道具牌，3 使用道具牌，4 查看道具卡，0 離開");
+            string choice = Console.ReadLine();
+            if (choice == null || choice == "0")
+                break;
+
+            switch (choice)
+            {
+                case "1":
+                    Console.WriteLine(cardDrawSystem.DrawFateCard());
+                    break;
+                case "2":
+                    Console.WriteLine(cardDrawSystem.DrawItemCard());
+                    break;
+                case "3":
+                    cardDrawSystem.ShowUnusedItemCards();
+                    Console.WriteLine("請輸入要使用的道具卡序號：");
+                    int.TryParse(Console.ReadLine(), out int cardIndex); // 非數字當作 0，交由 UseItemCard 判斷
+                    Console.WriteLine(cardDrawSystem.UseItemCard(cardIndex));
+                    break;
+                case "4":
+                    cardDrawSystem.ShowUnusedItemCards();
+                    break;
+                default:
+                    Console.WriteLine("無效的選項，請重新輸入！");
+                    break;
+            }
+        }
+    }
+}
