@@ -52,7 +52,7 @@ class CardDrawSystem
         "7.超級小魚乾：使用後立即恢復4點生命",
     };
 
-    private List<string> usedItemCards = new List<string>(); // 已抽出尚未使用的道具卡
+    private List<string> unusedItemCards = new List<string>(); // 已抽出尚未使用的道具卡
 
     private Random random = new Random();
 
@@ -74,7 +74,7 @@ class CardDrawSystem
 
         // 直接移除該卡，讓玩家需要使用它來換新卡
         itemCards.RemoveAt(index);
-        usedItemCards.Add(drawnCard);
+        unusedItemCards.Add(drawnCard);
 
         return drawnCard;
     }
@@ -82,11 +82,11 @@ class CardDrawSystem
     // 使用道具牌，歸還牌組
     public string UseItemCard(int cardIndex)
     {
-        if (cardIndex < 1 || cardIndex > usedItemCards.Count)
+        if (cardIndex < 1 || cardIndex > unusedItemCards.Count)
             return "無效的序號，請重新輸入！";
 
-        string usedCard = usedItemCards[cardIndex - 1];
-        usedItemCards.RemoveAt(cardIndex - 1);
+        string usedCard = unusedItemCards[cardIndex - 1];
+        unusedItemCards.RemoveAt(cardIndex - 1);
         itemCards.Add(usedCard); // 這張卡回到牌組，可再次抽取
         return $"已使用 {usedCard}，該卡已回歸牌組。";
     }
@@ -94,16 +94,16 @@ class CardDrawSystem
     // 顯示玩家的所有未使用道具卡
     public void ShowUnusedItemCards()
     {
-        if (usedItemCards.Count == 0)
+        if (unusedItemCards.Count == 0)
         {
             Console.WriteLine("目前沒有未使用的道具卡。");
         }
         else
         {
             Console.WriteLine("可使用的道具卡:");
-            for (int i = 0; i < usedItemCards.Count; i++)
+            for (int i = 0; i < unusedItemCards.Count; i++)
             {
-                Console.WriteLine($"{i + 1}. {usedItemCards[i]}");
+                Console.WriteLine($"{i + 1}. {unusedItemCards[i]}");
             }
         }
     }
